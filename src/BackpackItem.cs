@@ -18,6 +18,7 @@ public class BackpackItem : MonoBehaviour
     [SerializeField]
     private Image image;
 
+    public int Id { get { return id; } }
     public string ItemName { get { return itemName; } }
     public string ItemDetails { get { return itemDetails; } }
 
