@@ -119,7 +119,7 @@ public class BattleManager : MonoBehaviour
     /// The damage rule: ATK less the defender's DEF, at least 1, times the crit multiplier on a
     /// crit.
     /// </summary>
-    public static int Damage(AttackStatus attackStatus, int def, bool isCrit)
+    private static int Damage(AttackStatus attackStatus, int def, bool isCrit)
     {
         int damage = System.Math.Max(attackStatus.atk - def, 1);
         return isCrit ? (int)(damage * attackStatus.critRate) : damage;
@@ -129,7 +129,7 @@ public class BattleManager : MonoBehaviour
     /// At HP 0 or below a count of Undying keeps the actor at 1 HP; else a Guardian Angel revives
     /// it at half its max HP and is destroyed.
     /// </summary>
-    public static void Survive(ActorStatus actor)
+    private static void Survive(ActorStatus actor)
     {
         if (actor.nowHP > 0) return;
         Buff undying = actor.buffs[(int)BuffNames.Undying];
