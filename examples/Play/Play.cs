@@ -174,8 +174,9 @@ quit                   stop
 
     static int Number(string[] words, int at, int first, int last)
     {
-        Need(words.Length > at && int.TryParse(words[at], out int number) && number >= first && number <= last, "there is no such entry");
-        return int.Parse(words[at]);
+        int number = 0;
+        Need(words.Length > at && int.TryParse(words[at], out number) && number >= first && number <= last, "there is no such entry");
+        return number;
     }
 
     static RectTransform Side(string[] words)
