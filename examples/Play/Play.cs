@@ -93,8 +93,7 @@ quit                   stop
                 Entry<BackpackItem>(Scenes.BackpackList, words, 1).OnItemSelected(null);
                 break;
             case "choose":
-                Need(Scenes.UIManager != null, "there is no room here");
-                Scenes.UIManager.ChooseEquipment();
+                InRoom().ChooseEquipment();
                 break;
             case "highlight":
                 Entry<BackpackItemChoosable>(Side(words), words, 2).OnItemHighlighted(null);
@@ -110,16 +109,14 @@ quit                   stop
                 Scenes.Choose.StartBattle();
                 break;
             case "door":
-                Need(Scenes.UIManager != null, "there is no room here");
+                InRoom();
                 Scenes.Doors[Number(words, 1, 0, Scenes.Doors.Length - 1)].OnDoorClicked();
                 break;
             case "claim2":
-                Need(Scenes.UIManager != null, "there is no room here");
-                Scenes.UIManager.ClaimTwoEquipmentsUpdate();
+                InRoom().ClaimTwoEquipmentsUpdate();
                 break;
             case "hud":
-                Need(Scenes.UIManager != null, "there is no room here");
-                Scenes.UIManager.ChangeHUDDirection();
+                InRoom().ChangeHUDDirection();
                 break;
             case "restart":
                 Need(Scenes.BattleUI != null && Scenes.BattleUI.failUI.activeSelf, "the fail panel is not shown");
@@ -165,6 +162,12 @@ quit                   stop
     static void Need(bool condition, string why)
     {
         if (!condition) throw new Refusal(why);
+    }
+
+    static UIManager InRoom()
+    {
+        Need(Scenes.UIManager != null, "there is no room here");
+        return Scenes.UIManager;
     }
 
     static bool Shown(Component component)
