@@ -141,6 +141,21 @@ public class BattleTests
         enemy.buffs[7].ttl = 3;
         enemy.ChangeNowHp(100);
         Assert.Equal(970, enemy.nowHP);
+
+        // Swift: its last stack dodged before its bonus was ever added leaves DDG as it was
+        var dodger = Actor("Dodger", 1000, 10);
+        dodger.ddg = 1;
+        dodger.buffs[5].ttl = 1;
+        Assert.Equal("Dodger dodges the attack of Player.", BattleManager.Turn(player, dodger));
+        Assert.Equal(1f, dodger.ddg);
+
+        // Swift: a last stack taken by Spring of Selene takes the bonus off at the next turn start
+        var spring = Actor("Spring", 1000, 10, 0, new SaiLeNieDeQuanShui(1));
+        spring.buffs[5].ttl = 1;
+        BattleManager.Turn(spring, player);
+        Assert.Equal(0.3f, spring.ddg, 3);
+        BattleManager.Turn(spring, player);
+        Assert.Equal(0f, spring.ddg, 3);
     }
 
     [Fact]

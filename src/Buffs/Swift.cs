@@ -24,10 +24,10 @@ namespace Buffs
             if (hittedMessage.isDodge&&ttl > 0)
             {
                 ttl--;
-                if (ttl == 0)
+                if (ttl == 0&&isSwift)
                 {
-                    // The bonus is removed as soon as the last stack is used, not at the next turn
-                    // start.
+                    // The bonus, if it was added, is removed as soon as the last stack is used, not
+                    // at the next turn start.
                     hittedMessage.defenderStatus.ddg -= effect;
                     isSwift = false;
                     Debug.Log("DDG下降");
@@ -43,6 +43,13 @@ namespace Buffs
                 actorStatus.ddg += effect;
                 Debug.Log("ddg上升");
                 isSwift = true;
+            }
+            else if (ttl == 0&&isSwift)
+            {
+                // The last stack was taken by something other than a dodge (Spring of Selene).
+                actorStatus.ddg -= effect;
+                isSwift = false;
+                Debug.Log("DDG下降");
             }
         }
 
