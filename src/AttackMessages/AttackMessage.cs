@@ -57,19 +57,19 @@ namespace AttackMessages
     public class AttackMessage
     {
         public AttackStatus attackStatus;
-        public ActorStatus aTTackerStatus;
+        public ActorStatus attackerStatus;
 
         public AttackMessage(AttackMessage attackMessage)
         {
             // attackStatus is copied so later stages can change numbers without touching the
-            // earlier message, but aTTackerStatus stays the same live object.
+            // earlier message, but attackerStatus stays the same live object.
             attackStatus = new AttackStatus(attackMessage.attackStatus);
-            aTTackerStatus = attackMessage.aTTackerStatus;
+            attackerStatus = attackMessage.attackerStatus;
         }
-        public AttackMessage(AttackStatus attackStatus,ActorStatus aTTackerStatus)
+        public AttackMessage(AttackStatus attackStatus,ActorStatus attackerStatus)
         {
             this.attackStatus = attackStatus;
-            this.aTTackerStatus = aTTackerStatus;
+            this.attackerStatus = attackerStatus;
         }
     }
     public class ReadyToBeHitMessage : AttackMessage

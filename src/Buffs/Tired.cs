@@ -25,8 +25,8 @@ namespace Buffs
                 {
                     // The removed amount is stored so the same value is added back; atk 9 with
                     // effect 0.5 removes 4.
-                    tiredCounts = (int)(attackMessage.aTTackerStatus.atk*effect);
-                    attackMessage.aTTackerStatus.atk -= tiredCounts;
+                    tiredCounts = (int)(attackMessage.attackerStatus.atk*effect);
+                    attackMessage.attackerStatus.atk -= tiredCounts;
                     Debug.Log("atk下降");
                     isTired = true;
                 }
@@ -38,7 +38,7 @@ namespace Buffs
                 // runs at full strength.
                 if (isTired)
                 {
-                    attackMessage.aTTackerStatus.atk += tiredCounts;
+                    attackMessage.attackerStatus.atk += tiredCounts;
                     Debug.Log("atk回复");
                     isTired = false;
                 }

@@ -72,17 +72,17 @@ namespace Equipments
         /// </summary>
         public override void SkillJudgeWhileReadyToAttack(AttackMessage attackMessage)
         {
-            if (attackMessage.aTTackerStatus.def > 200 - 50 * counts && !isTriggered)
+            if (attackMessage.attackerStatus.def > 200 - 50 * counts && !isTriggered)
             {
-                attackMessage.aTTackerStatus.atk += 50 * counts;
+                attackMessage.attackerStatus.atk += 50 * counts;
                 // Keeps the in-flight attack in step with the actor's ATK.
                 attackMessage.attackStatus.atk += 50 * counts;
                 isTriggered = true;
             }
-            else if (attackMessage.aTTackerStatus.def <= 200 - 50 * counts && isTriggered)
+            else if (attackMessage.attackerStatus.def <= 200 - 50 * counts && isTriggered)
             {
                 isTriggered = false;
-                attackMessage.aTTackerStatus.atk -= 50 * counts;
+                attackMessage.attackerStatus.atk -= 50 * counts;
                 attackMessage.attackStatus.atk -= 50 * counts;
             }
         }
@@ -92,16 +92,16 @@ namespace Equipments
         /// </summary>
         public override void SkillJudgeWhileHittedEnemy(HittedMessage hittedMessage)
         {
-            if (hittedMessage.aTTackerStatus.def > 200 - 50 * counts && !isTriggered)
+            if (hittedMessage.attackerStatus.def > 200 - 50 * counts && !isTriggered)
             {
-                hittedMessage.aTTackerStatus.atk += 50 * counts;
+                hittedMessage.attackerStatus.atk += 50 * counts;
                 hittedMessage.attackStatus.atk += 50 * counts;
                 isTriggered = true;
             }
-            else if (hittedMessage.aTTackerStatus.def <= 200 - 50 * counts && isTriggered)
+            else if (hittedMessage.attackerStatus.def <= 200 - 50 * counts && isTriggered)
             {
                 isTriggered = false;
-                hittedMessage.aTTackerStatus.atk -= 50 * counts;
+                hittedMessage.attackerStatus.atk -= 50 * counts;
                 hittedMessage.attackStatus.atk -= 50 * counts;
             }
         }

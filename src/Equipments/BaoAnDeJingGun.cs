@@ -37,11 +37,11 @@ namespace Equipments
             if(hittedMessage.isHit && !hittedMessage.isDodge && hittedMessage.isCrit)
             {
                 effect += 0.1f * counts;
-                hittedMessage.aTTackerStatus.critRate += 0.1f * counts;
+                hittedMessage.attackerStatus.critRate += 0.1f * counts;
             }
             else if(hittedMessage.isHit && !hittedMessage.isDodge && !hittedMessage.isCrit)
             {
-                hittedMessage.aTTackerStatus.critRate -= effect;
+                hittedMessage.attackerStatus.critRate -= effect;
                 effect = 0;
             }
         }

@@ -48,8 +48,8 @@ namespace Equipments
         {
             if(!attackResultMessage.isDodge && attackResultMessage.isHit && attackResultMessage.isCrit)
             {
-                attackResultMessage.aTTackerStatus.criticalChance -= critChanceAccumulated;
-                attackResultMessage.aTTackerStatus.critRate -= critRateAccumulated;
+                attackResultMessage.attackerStatus.criticalChance -= critChanceAccumulated;
+                attackResultMessage.attackerStatus.critRate -= critRateAccumulated;
                 critChanceAccumulated = 0;
                 critRateAccumulated = 0;
             }

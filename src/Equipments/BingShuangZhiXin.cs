@@ -49,7 +49,7 @@ namespace Equipments
                 if(counter == goal)
                 {
                     // The stun is applied right away to the attacker who made the hit.
-                    hittedMessage.aTTackerStatus.buffs[4].AddTTL(1);
+                    hittedMessage.attackerStatus.buffs[4].AddTTL(1);
                     counter = 0;
                 }
             }

@@ -41,7 +41,7 @@ namespace Equipments
                 // With 2 copies, 100 damage becomes 200; integer division drops remainders.
                 hittedMessage.damage += hittedMessage.damage * this.counts * 50 /100;
                 // One stack per copy is added to the attacker, not the enemy.
-                hittedMessage.aTTackerStatus.buffs[3].AddTTL(this.counts);
+                hittedMessage.attackerStatus.buffs[3].AddTTL(this.counts);
                 //重置计数
                 this.turnCounter = 0;
             }

@@ -19,7 +19,7 @@ namespace Equipments
         {
             // Only checks that the attacker's buffs[5] has time left; it works even on dodged or
             // missed hits.
-            bool isAttackerBeingAgile = hittedMessage.aTTackerStatus.buffs[5].isHasTTL();
+            bool isAttackerBeingAgile = hittedMessage.attackerStatus.buffs[5].isHasTTL();
             if (isAttackerBeingAgile)
             {
                 // Integer math: 3 copies against 500 max HP add 15.

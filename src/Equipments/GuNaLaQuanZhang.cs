@@ -22,7 +22,7 @@ namespace Equipments
             {
                 // Compared after the damage is applied, and with strict > so equal HP does not
                 // trigger.
-                if(attackResultMessage.defenderStatus.nowHP > attackResultMessage.aTTackerStatus.nowHP)
+                if(attackResultMessage.defenderStatus.nowHP > attackResultMessage.attackerStatus.nowHP)
                 {
                     attackResultMessage.defenderStatus.buffs[7].AddTTL(counts);
                 }

@@ -42,12 +42,12 @@ namespace Equipments
                 under60 = true;
 
                 // Slots 2 and 5 are deliberately left out and keep their counts.
-                hittedMessage.aTTackerStatus.buffs[0].ttl = 0;
-                hittedMessage.aTTackerStatus.buffs[1].ttl = 0;
-                hittedMessage.aTTackerStatus.buffs[3].ttl = 0;
-                hittedMessage.aTTackerStatus.buffs[4].ttl = 0;
-                hittedMessage.aTTackerStatus.buffs[6].ttl = 0;
-                hittedMessage.aTTackerStatus.buffs[7].ttl = 0;
+                hittedMessage.attackerStatus.buffs[0].ttl = 0;
+                hittedMessage.attackerStatus.buffs[1].ttl = 0;
+                hittedMessage.attackerStatus.buffs[3].ttl = 0;
+                hittedMessage.attackerStatus.buffs[4].ttl = 0;
+                hittedMessage.attackerStatus.buffs[6].ttl = 0;
+                hittedMessage.attackerStatus.buffs[7].ttl = 0;
 
                 hittedMessage.defenderStatus.buffs[0].ttl = 0;
                 hittedMessage.defenderStatus.buffs[1].ttl = 0;
@@ -61,12 +61,12 @@ namespace Equipments
             {
                 under20 = true;
 
-                hittedMessage.aTTackerStatus.buffs[0].ttl = 0;
-                hittedMessage.aTTackerStatus.buffs[1].ttl = 0;
-                hittedMessage.aTTackerStatus.buffs[3].ttl = 0;
-                hittedMessage.aTTackerStatus.buffs[4].ttl = 0;
-                hittedMessage.aTTackerStatus.buffs[6].ttl = 0;
-                hittedMessage.aTTackerStatus.buffs[7].ttl = 0;
+                hittedMessage.attackerStatus.buffs[0].ttl = 0;
+                hittedMessage.attackerStatus.buffs[1].ttl = 0;
+                hittedMessage.attackerStatus.buffs[3].ttl = 0;
+                hittedMessage.attackerStatus.buffs[4].ttl = 0;
+                hittedMessage.attackerStatus.buffs[6].ttl = 0;
+                hittedMessage.attackerStatus.buffs[7].ttl = 0;
 
                 hittedMessage.defenderStatus.buffs[0].ttl = 0;
                 hittedMessage.defenderStatus.buffs[1].ttl = 0;

@@ -19,7 +19,7 @@ namespace Equipments
         {
             
             // Equal HP takes the bonus branch. Runs even on misses, since there is no hit check.
-            if(hittedMessage.defenderStatus.nowHP >= hittedMessage.aTTackerStatus.nowHP)
+            if(hittedMessage.defenderStatus.nowHP >= hittedMessage.attackerStatus.nowHP)
             {
                 // Example: enemy at 4000 HP with 2 copies gives +400.
                 hittedMessage.damage += (int)(hittedMessage.defenderStatus.nowHP * 0.05f * counts);

@@ -34,14 +34,14 @@ namespace Equipments
         {
             if (!isTriggered)
             {
-                hittedMessage.aTTackerStatus.atk += 100 * counts;
+                hittedMessage.attackerStatus.atk += 100 * counts;
                 hittedMessage.attackStatus.atk += 100 * counts;
-                hittedMessage.aTTackerStatus.maxHP -= 500 * counts;
+                hittedMessage.attackerStatus.maxHP -= 500 * counts;
                 // Clamped to 1 so max HP never reaches zero. Example: counts 3 on 1200 max HP
                 // gives -300, which is clamped to 1.
-                hittedMessage.aTTackerStatus.maxHP = hittedMessage.aTTackerStatus.maxHP < 1 ? 1 : hittedMessage.aTTackerStatus.maxHP;
+                hittedMessage.attackerStatus.maxHP = hittedMessage.attackerStatus.maxHP < 1 ? 1 : hittedMessage.attackerStatus.maxHP;
                 // Current HP is refilled to the new maximum, so it cannot stay above it.
-                hittedMessage.aTTackerStatus.nowHP = hittedMessage.aTTackerStatus.maxHP;
+                hittedMessage.attackerStatus.nowHP = hittedMessage.attackerStatus.maxHP;
                 isTriggered = true;
             }
         }

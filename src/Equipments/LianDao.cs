@@ -23,7 +23,7 @@ namespace Equipments
             {
                 // The cast truncates: 1 copy with 30 damage heals 1, and under 20 damage it heals
                 // nothing.
-                attackResultMessage.aTTackerStatus.ChangeNowHp((int)((0.05f*counts)*attackResultMessage.damage));
+                attackResultMessage.attackerStatus.ChangeNowHp((int)((0.05f*counts)*attackResultMessage.damage));
             }
 
         }

@@ -28,7 +28,7 @@ namespace Equipments
             if(!attackResultMessage.isDodge && attackResultMessage.isHit)
             {
                 // Example: counts 2, 300 damage heals 120.
-                attackResultMessage.aTTackerStatus.ChangeNowHp((int)(0.2f * counts * attackResultMessage.damage));
+                attackResultMessage.attackerStatus.ChangeNowHp((int)(0.2f * counts * attackResultMessage.damage));
             }
         }
     }

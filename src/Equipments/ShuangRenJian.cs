@@ -25,7 +25,7 @@ namespace Equipments
                 // adds 0.7%.
                 hittedMessage.damage += (int)((0.05f + 0.007f * counts) * hittedMessage.defenderStatus.maxHP);
                 // Rounded toward zero, so with nowHP below 20 the self-damage is 0.
-                hittedMessage.aTTackerStatus.ChangeNowHp((int)(-0.05f * hittedMessage.aTTackerStatus.nowHP));
+                hittedMessage.attackerStatus.ChangeNowHp((int)(-0.05f * hittedMessage.attackerStatus.nowHP));
             }
         }
     }

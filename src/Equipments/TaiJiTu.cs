@@ -42,16 +42,16 @@ namespace Equipments
 
         public override void SkillJudgeWhileReadyToAttack(AttackMessage attackMessage)
         {
-            attackMessage.aTTackerStatus.def -= gainDef;
-            gainDef = (int)((float)(30 * counts * (attackMessage.aTTackerStatus.maxHP - attackMessage.aTTackerStatus.nowHP)) / attackMessage.aTTackerStatus.maxHP);
-            attackMessage.aTTackerStatus.def += gainDef;
+            attackMessage.attackerStatus.def -= gainDef;
+            gainDef = (int)((float)(30 * counts * (attackMessage.attackerStatus.maxHP - attackMessage.attackerStatus.nowHP)) / attackMessage.attackerStatus.maxHP);
+            attackMessage.attackerStatus.def += gainDef;
         }
 
         public override void SkillJudgeWhileHittedEnemy(HittedMessage hittedMessage)
         {
-            hittedMessage.aTTackerStatus.def -= gainDef;
-            gainDef = (int)((float)(30 * counts * (hittedMessage.aTTackerStatus.maxHP - hittedMessage.aTTackerStatus.nowHP)) / hittedMessage.aTTackerStatus.maxHP);
-            hittedMessage.aTTackerStatus.def += gainDef;
+            hittedMessage.attackerStatus.def -= gainDef;
+            gainDef = (int)((float)(30 * counts * (hittedMessage.attackerStatus.maxHP - hittedMessage.attackerStatus.nowHP)) / hittedMessage.attackerStatus.maxHP);
+            hittedMessage.attackerStatus.def += gainDef;
         }
 
         /// <summary>
@@ -59,9 +59,9 @@ namespace Equipments
         /// </summary>
         public override void SkillJudgeWhileAttackFinish(AttackResultMessage attackResultMessage)
         {
-            attackResultMessage.aTTackerStatus.def -= gainDef;
-            gainDef = (int)((float)(30 * counts * (attackResultMessage.aTTackerStatus.maxHP- attackResultMessage.aTTackerStatus.nowHP)) / attackResultMessage.aTTackerStatus.maxHP);
-            attackResultMessage.aTTackerStatus.def += gainDef;
+            attackResultMessage.attackerStatus.def -= gainDef;
+            gainDef = (int)((float)(30 * counts * (attackResultMessage.attackerStatus.maxHP- attackResultMessage.attackerStatus.nowHP)) / attackResultMessage.attackerStatus.maxHP);
+            attackResultMessage.attackerStatus.def += gainDef;
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Equipments
         {
             // Applied even when the attack misses or is dodged, since there is no hit check.
             // Example: counts 2, maxHP 5000 gives +200.
-            hittedMessage.damage += (int)(0.02f * counts * hittedMessage.aTTackerStatus.maxHP);
+            hittedMessage.damage += (int)(0.02f * counts * hittedMessage.attackerStatus.maxHP);
         }
     }
 }

@@ -33,17 +33,17 @@ namespace Equipments
         /// </summary>
         public override void SkillJudgeWhileReadyToAttack(AttackMessage attackMessage)
         {
-            if(attackMessage.aTTackerStatus.buffs[3].isHasTTL() && !isTriggered)
+            if(attackMessage.attackerStatus.buffs[3].isHasTTL() && !isTriggered)
             {
                 // Example: counts 3 gives +0.21, applied to both the actor and the current attack.
-                attackMessage.aTTackerStatus.criticalChance += 0.07f * counts;
+                attackMessage.attackerStatus.criticalChance += 0.07f * counts;
                 attackMessage.attackStatus.criticalChance += 0.07f * counts;
                 isTriggered = true;
             }
-            else if(!attackMessage.aTTackerStatus.buffs[3].isHasTTL() && isTriggered)
+            else if(!attackMessage.attackerStatus.buffs[3].isHasTTL() && isTriggered)
             {
                 // Removes exactly what was added, provided counts has not changed since.
-                attackMessage.aTTackerStatus.criticalChance -= 0.07f * counts;
+                attackMessage.attackerStatus.criticalChance -= 0.07f * counts;
                 attackMessage.attackStatus.criticalChance -= 0.07f * counts;
                 isTriggered = false;
             }
