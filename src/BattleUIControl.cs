@@ -1,6 +1,7 @@
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using Buffs;
 
 public class BattleUIControl : MonoBehaviour
 {
@@ -53,23 +54,22 @@ public class BattleUIControl : MonoBehaviour
     {
         setHPUI(isChangePlayer, actorStatus.maxHP, actorStatus.nowHP);
         Text statusText = isChangePlayer ? playerStatusText : enemyStatusText;
-        // Buffs are read by fixed slot, and the display order differs from slot order: 0 bleeding,
-        // 1 poisoned, 2 immortal, 3 fatigued, 4 dizzy, 5 agile, 6 fragile, 7 wounded. buffs needs
-        // at least 8 entries.
+        // The display order differs from the BuffNames order, and the labels from its names.
+        // buffs needs one entry for each BuffNames value.
         statusText.text = "ATK: " + actorStatus.atk + "\n" +
         "DEF: " + actorStatus.def + "\n" +
         "DDG: " + actorStatus.ddg + "\n" +
         "Hit Rate: " + actorStatus.hitRate + "\n" +
         "Critical Chance: " + actorStatus.criticalChance + "\n" +
         "Crit Mult: " + actorStatus.critRate + "\n" +
-        "Bleeding: " + actorStatus.buffs[0].ttl.ToString() + "\n" +
-        "Dizzy: " + actorStatus.buffs[4].ttl.ToString() + "\n" +
-        "Fragile: " + actorStatus.buffs[6].ttl.ToString() + "\n" +
-        "Poisoned: " + actorStatus.buffs[1].ttl.ToString() + "\n" +
-        "Agile: " + actorStatus.buffs[5].ttl.ToString() + "\n" +
-        "Fatigued: " + actorStatus.buffs[3].ttl.ToString() + "\n" +
-        "Immortal: " + actorStatus.buffs[2].ttl.ToString() + "\n" +
-        "Wounded: " + actorStatus.buffs[7].ttl.ToString();
+        "Bleeding: " + actorStatus.buffs[(int)BuffNames.Blooding].ttl.ToString() + "\n" +
+        "Dizzy: " + actorStatus.buffs[(int)BuffNames.Dizzying].ttl.ToString() + "\n" +
+        "Fragile: " + actorStatus.buffs[(int)BuffNames.Fragile].ttl.ToString() + "\n" +
+        "Poisoned: " + actorStatus.buffs[(int)BuffNames.Poisoning].ttl.ToString() + "\n" +
+        "Agile: " + actorStatus.buffs[(int)BuffNames.Swift].ttl.ToString() + "\n" +
+        "Fatigued: " + actorStatus.buffs[(int)BuffNames.Tired].ttl.ToString() + "\n" +
+        "Immortal: " + actorStatus.buffs[(int)BuffNames.Undying].ttl.ToString() + "\n" +
+        "Wounded: " + actorStatus.buffs[(int)BuffNames.Injured].ttl.ToString();
 
     }
 

@@ -3,6 +3,7 @@ using Equipments;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Buffs;
 
 public class BattleTests
 {
@@ -133,25 +134,25 @@ public class BattleTests
         Assert.Equal(999, player.nowHP);
 
         // a dizzy actor loses its attack
-        enemy.buffs[4].ttl = 1;
+        enemy.buffs[(int)BuffNames.Dizzying].ttl = 1;
         Assert.Equal("Enemy is dizzy and loses the turn.", BattleManager.Turn(enemy, player));
         Assert.Equal(999, player.nowHP);
 
         // Injured cuts healing by 10% a count
-        enemy.buffs[7].ttl = 3;
+        enemy.buffs[(int)BuffNames.Injured].ttl = 3;
         enemy.ChangeNowHp(100);
         Assert.Equal(970, enemy.nowHP);
 
         // Swift: its last stack dodged before its bonus was ever added leaves DDG as it was
         var dodger = Actor("Dodger", 1000, 10);
         dodger.ddg = 1;
-        dodger.buffs[5].ttl = 1;
+        dodger.buffs[(int)BuffNames.Swift].ttl = 1;
         Assert.Equal("Dodger dodges the attack of Player.", BattleManager.Turn(player, dodger));
         Assert.Equal(1f, dodger.ddg);
 
         // Swift: a last stack taken by Spring of Selene takes the bonus off at the next turn start
         var spring = Actor("Spring", 1000, 10, 0, new SaiLeNieDeQuanShui(1));
-        spring.buffs[5].ttl = 1;
+        spring.buffs[(int)BuffNames.Swift].ttl = 1;
         BattleManager.Turn(spring, player);
         Assert.Equal(0.3f, spring.ddg, 3);
         BattleManager.Turn(spring, player);
@@ -165,10 +166,10 @@ public class BattleTests
         var angel = new ChunGeJia(1) { ownCounts = 1 };
         var player = Actor("Player", 1000, 10, 0, angel);
         var enemy = Actor("Enemy", 1000, 5000);
-        player.buffs[2].ttl = 1;
+        player.buffs[(int)BuffNames.Undying].ttl = 1;
         BattleManager.Turn(enemy, player);
         Assert.Equal(1, player.nowHP);
-        Assert.Equal(0, player.buffs[2].ttl);
+        Assert.Equal(0, player.buffs[(int)BuffNames.Undying].ttl);
 
         BattleManager.Turn(enemy, player);
         Assert.Equal(500, player.nowHP);

@@ -1,5 +1,6 @@
 using Actor;
 using AttackMessages;
+using Buffs;
 
 namespace Equipments
 {
@@ -49,7 +50,7 @@ namespace Equipments
                 if(counter == goal)
                 {
                     // The stun is applied right away to the attacker who made the hit.
-                    hittedMessage.attackerStatus.buffs[4].AddTTL(1);
+                    hittedMessage.attackerStatus.buffs[(int)BuffNames.Dizzying].AddTTL(1);
                     counter = 0;
                 }
             }

@@ -1,9 +1,10 @@
 using Actor;
+using Buffs;
 
 namespace Equipments
 {
     /// <summary>
-    /// Adds a fixed 3 counts of buff slot 2 at battle start, whatever counts is.
+    /// Adds a fixed 3 counts of Undying at battle start, whatever counts is.
     /// </summary>
     public class BuSiHuFu : Equipment
     {
@@ -17,8 +18,8 @@ namespace Equipments
 
         public override void SkillJudgeWhenBattleBegin(ActorStatus actorStatus)
         {
-            // Slot 2 is the status the description calls Immortal.
-            actorStatus.buffs[2].AddTTL(3);
+            // Undying is the status the description calls Immortal.
+            actorStatus.buffs[(int)BuffNames.Undying].AddTTL(3);
         }
     }
 }

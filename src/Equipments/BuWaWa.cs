@@ -1,4 +1,5 @@
 using UnityEngine;
+using Buffs;
 
 namespace Equipments
 {
@@ -19,8 +20,8 @@ namespace Equipments
         public override void SkillJudgeWhileHittedEnemy(AttackMessages.HittedMessage hittedMessage)
         {
             // Both buffs must have time left before any bonus damage is added.
-            bool isDefenderBeingFractured = hittedMessage.defenderStatus.buffs[3].isHasTTL();
-            bool isDefenderBeingFatigued = hittedMessage.defenderStatus.buffs[6].isHasTTL();
+            bool isDefenderBeingFractured = hittedMessage.defenderStatus.buffs[(int)BuffNames.Tired].isHasTTL();
+            bool isDefenderBeingFatigued = hittedMessage.defenderStatus.buffs[(int)BuffNames.Fragile].isHasTTL();
             if (isDefenderBeingFatigued && isDefenderBeingFractured)
             {
                 // Integer math: 2 copies against 1000 max HP add 20, and under 100 max HP one copy

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Buffs;
 
 namespace Equipments
 {
@@ -25,7 +26,7 @@ namespace Equipments
                 {
                     //30%几率
                     if (Random.value < 0.3f)
-                        hittedMessage.defenderStatus.buffs[0].AddTTL(1);
+                        hittedMessage.defenderStatus.buffs[(int)BuffNames.Blooding].AddTTL(1);
                 }
             }
 

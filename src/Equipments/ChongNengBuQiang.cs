@@ -1,4 +1,5 @@
 using UnityEngine;
+using Buffs;
 
 namespace Equipments
 {
@@ -41,7 +42,7 @@ namespace Equipments
                 // With 2 copies, 100 damage becomes 200; integer division drops remainders.
                 hittedMessage.damage += hittedMessage.damage * this.counts * 50 /100;
                 // One stack per copy is added to the attacker, not the enemy.
-                hittedMessage.attackerStatus.buffs[3].AddTTL(this.counts);
+                hittedMessage.attackerStatus.buffs[(int)BuffNames.Tired].AddTTL(this.counts);
                 //重置计数
                 this.turnCounter = 0;
             }

@@ -1,11 +1,12 @@
 using UnityEngine;
 using AttackMessages;
 using Actor;
+using Buffs;
 
 namespace Equipments
 {
     /// <summary>
-    /// Each stacked copy rolls its own 30% chance, so one hit can add up to counts to buff slot 1.
+    /// Each stacked copy rolls its own 30% chance, so one hit can add up to counts to Poisoning.
     /// </summary>
     public class ChuiJian : Equipment
     {
@@ -27,7 +28,7 @@ namespace Equipments
                     if (Random.value < 0.3f)
                     {
                         // AddTTL clamps at zero, so adding here never fails.
-                        hittedMessage.defenderStatus.buffs[1].AddTTL(1);
+                        hittedMessage.defenderStatus.buffs[(int)BuffNames.Poisoning].AddTTL(1);
                     }
                 }
             }

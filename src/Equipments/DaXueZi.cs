@@ -1,4 +1,5 @@
 using UnityEngine;
+using Buffs;
 
 namespace Equipments
 {
@@ -27,7 +28,7 @@ namespace Equipments
                 {
                     //20%几率
                     if (Random.value < 0.2f)
-                        hittedMessage.defenderStatus.buffs[5].AddTTL(1);
+                        hittedMessage.defenderStatus.buffs[(int)BuffNames.Swift].AddTTL(1);
                 }
                 
 

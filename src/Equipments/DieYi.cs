@@ -1,4 +1,5 @@
 using UnityEngine;
+using Buffs;
 
 namespace Equipments
 {
@@ -17,9 +18,9 @@ namespace Equipments
         }
         public override void SkillJudgeWhileHittedEnemy(AttackMessages.HittedMessage hittedMessage)
         {
-            // Only checks that the attacker's buffs[5] has time left; it works even on dodged or
+            // Only checks that the attacker's Swift has time left; it works even on dodged or
             // missed hits.
-            bool isAttackerBeingAgile = hittedMessage.attackerStatus.buffs[5].isHasTTL();
+            bool isAttackerBeingAgile = hittedMessage.attackerStatus.buffs[(int)BuffNames.Swift].isHasTTL();
             if (isAttackerBeingAgile)
             {
                 // Integer math: 3 copies against 500 max HP add 15.

@@ -1,9 +1,10 @@
 using AttackMessages;
+using Buffs;
 
 namespace Equipments
 {
     /// <summary>
-    /// The first hit while the defender has buff slot 1 active raises crit chance and multiplier by
+    /// The first hit while the defender has Poisoning active raises crit chance and multiplier by
     /// 0.3 for the current attack.
     /// </summary>
     public class DuYa : Equipment
@@ -25,7 +26,7 @@ namespace Equipments
 
         public override void SkillJudgeWhileHittedEnemy(HittedMessage hittedMessage)
         {
-            if (!isTakingEffect && hittedMessage.defenderStatus.buffs[1].isHasTTL())
+            if (!isTakingEffect && hittedMessage.defenderStatus.buffs[(int)BuffNames.Poisoning].isHasTTL())
             {
                 // Only attackStatus changes and the flag blocks repeats, so later attacks in the
                 // battle get no bonus.

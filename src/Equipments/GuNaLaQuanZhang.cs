@@ -1,5 +1,6 @@
 using AttackMessages;
 using Actor;
+using Buffs;
 
 namespace Equipments
 {
@@ -24,7 +25,7 @@ namespace Equipments
                 // trigger.
                 if(attackResultMessage.defenderStatus.nowHP > attackResultMessage.attackerStatus.nowHP)
                 {
-                    attackResultMessage.defenderStatus.buffs[7].AddTTL(counts);
+                    attackResultMessage.defenderStatus.buffs[(int)BuffNames.Injured].AddTTL(counts);
                 }
             }
         }

@@ -1,5 +1,6 @@
 using Actor;
 using AttackMessages;
+using Buffs;
 
 namespace Equipments
 {
@@ -41,39 +42,39 @@ namespace Equipments
             {
                 under60 = true;
 
-                // Slots 2 and 5 are deliberately left out and keep their counts.
-                hittedMessage.attackerStatus.buffs[0].ttl = 0;
-                hittedMessage.attackerStatus.buffs[1].ttl = 0;
-                hittedMessage.attackerStatus.buffs[3].ttl = 0;
-                hittedMessage.attackerStatus.buffs[4].ttl = 0;
-                hittedMessage.attackerStatus.buffs[6].ttl = 0;
-                hittedMessage.attackerStatus.buffs[7].ttl = 0;
+                // Undying and Swift are deliberately left out and keep their counts.
+                hittedMessage.attackerStatus.buffs[(int)BuffNames.Blooding].ttl = 0;
+                hittedMessage.attackerStatus.buffs[(int)BuffNames.Poisoning].ttl = 0;
+                hittedMessage.attackerStatus.buffs[(int)BuffNames.Tired].ttl = 0;
+                hittedMessage.attackerStatus.buffs[(int)BuffNames.Dizzying].ttl = 0;
+                hittedMessage.attackerStatus.buffs[(int)BuffNames.Fragile].ttl = 0;
+                hittedMessage.attackerStatus.buffs[(int)BuffNames.Injured].ttl = 0;
 
-                hittedMessage.defenderStatus.buffs[0].ttl = 0;
-                hittedMessage.defenderStatus.buffs[1].ttl = 0;
-                hittedMessage.defenderStatus.buffs[3].ttl = 0;
-                hittedMessage.defenderStatus.buffs[4].ttl = 0;
-                hittedMessage.defenderStatus.buffs[6].ttl = 0;
-                hittedMessage.defenderStatus.buffs[7].ttl = 0;
+                hittedMessage.defenderStatus.buffs[(int)BuffNames.Blooding].ttl = 0;
+                hittedMessage.defenderStatus.buffs[(int)BuffNames.Poisoning].ttl = 0;
+                hittedMessage.defenderStatus.buffs[(int)BuffNames.Tired].ttl = 0;
+                hittedMessage.defenderStatus.buffs[(int)BuffNames.Dizzying].ttl = 0;
+                hittedMessage.defenderStatus.buffs[(int)BuffNames.Fragile].ttl = 0;
+                hittedMessage.defenderStatus.buffs[(int)BuffNames.Injured].ttl = 0;
             }
             // The 20% wipe is the same as the 60% one, just triggered at a lower threshold.
             if (!under20 && hittedMessage.defenderStatus.nowHP < (int)(0.2f * hittedMessage.defenderStatus.maxHP))
             {
                 under20 = true;
 
-                hittedMessage.attackerStatus.buffs[0].ttl = 0;
-                hittedMessage.attackerStatus.buffs[1].ttl = 0;
-                hittedMessage.attackerStatus.buffs[3].ttl = 0;
-                hittedMessage.attackerStatus.buffs[4].ttl = 0;
-                hittedMessage.attackerStatus.buffs[6].ttl = 0;
-                hittedMessage.attackerStatus.buffs[7].ttl = 0;
+                hittedMessage.attackerStatus.buffs[(int)BuffNames.Blooding].ttl = 0;
+                hittedMessage.attackerStatus.buffs[(int)BuffNames.Poisoning].ttl = 0;
+                hittedMessage.attackerStatus.buffs[(int)BuffNames.Tired].ttl = 0;
+                hittedMessage.attackerStatus.buffs[(int)BuffNames.Dizzying].ttl = 0;
+                hittedMessage.attackerStatus.buffs[(int)BuffNames.Fragile].ttl = 0;
+                hittedMessage.attackerStatus.buffs[(int)BuffNames.Injured].ttl = 0;
 
-                hittedMessage.defenderStatus.buffs[0].ttl = 0;
-                hittedMessage.defenderStatus.buffs[1].ttl = 0;
-                hittedMessage.defenderStatus.buffs[3].ttl = 0;
-                hittedMessage.defenderStatus.buffs[4].ttl = 0;
-                hittedMessage.defenderStatus.buffs[6].ttl = 0;
-                hittedMessage.defenderStatus.buffs[7].ttl = 0;
+                hittedMessage.defenderStatus.buffs[(int)BuffNames.Blooding].ttl = 0;
+                hittedMessage.defenderStatus.buffs[(int)BuffNames.Poisoning].ttl = 0;
+                hittedMessage.defenderStatus.buffs[(int)BuffNames.Tired].ttl = 0;
+                hittedMessage.defenderStatus.buffs[(int)BuffNames.Dizzying].ttl = 0;
+                hittedMessage.defenderStatus.buffs[(int)BuffNames.Fragile].ttl = 0;
+                hittedMessage.defenderStatus.buffs[(int)BuffNames.Injured].ttl = 0;
             }
         }
     }

@@ -1,4 +1,5 @@
 using AttackMessages;
+using Buffs;
 
 namespace Equipments
 {
@@ -43,8 +44,7 @@ namespace Equipments
                 {
                     if (UnityEngine.Random.value < 0.5f)
                     {
-                        // Slot 4 is the Dizzying status.
-                        hittedMessage.defenderStatus.buffs[4].AddTTL(1);
+                        hittedMessage.defenderStatus.buffs[(int)BuffNames.Dizzying].AddTTL(1);
                         break;
                     }
                 }

@@ -1,10 +1,11 @@
 using AttackMessages;
 using Actor;
+using Buffs;
 
 namespace Equipments
 {
     /// <summary>
-    /// Each copy rolls 30% on a landed hit to add one to buff slot 3.
+    /// Each copy rolls 30% on a landed hit to add one to Tired.
     /// </summary>
     public class MeiDuShaDeTouFa : Equipment
     {
@@ -24,8 +25,8 @@ namespace Equipments
                 {
                     if (UnityEngine.Random.value < 0.3f)
                     {
-                        // Slot 3 is the status the description calls Fatigued.
-                        hittedMessage.defenderStatus.buffs[3].AddTTL(1);
+                        // Tired is the status the description calls Fatigued.
+                        hittedMessage.defenderStatus.buffs[(int)BuffNames.Tired].AddTTL(1);
                     }
                 }
             }

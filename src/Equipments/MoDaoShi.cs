@@ -1,10 +1,11 @@
 using Actor;
 using AttackMessages;
+using Buffs;
 
 namespace Equipments
 {
     /// <summary>
-    /// Each copy rolls 70% independently after a landed crit to add one count to buff slot 0.
+    /// Each copy rolls 70% independently after a landed crit to add one count to Blooding.
     /// </summary>
     public class MoDaoShi : Equipment
     {
@@ -25,8 +26,8 @@ namespace Equipments
                 {
                     if (UnityEngine.Random.value < 0.7f)
                     {
-                        // Slot 0 is the status the description calls Bleeding.
-                        attackResultMessage.defenderStatus.buffs[0].AddTTL(1);
+                        // Blooding is the status the description calls Bleeding.
+                        attackResultMessage.defenderStatus.buffs[(int)BuffNames.Blooding].AddTTL(1);
                     }
                 }
             }

@@ -1,11 +1,12 @@
 using AttackMessages;
 using Actor;
+using Buffs;
 
 namespace Equipments
 {
     /// <summary>
     /// Damage is summed across landed attacks; passing the threshold turns the next landed hit into
-    /// a 5-count slot 7 addition.
+    /// a 5-count Injured addition.
     /// </summary>
     public class ShaZhuDao : Equipment
     {
@@ -43,7 +44,7 @@ namespace Equipments
             // amount.
             if (hittedMessage.isHit && !hittedMessage.isDodge && damageAccumulated > 1000)
             {
-                hittedMessage.defenderStatus.buffs[7].AddTTL(5);
+                hittedMessage.defenderStatus.buffs[(int)BuffNames.Injured].AddTTL(5);
                 // The whole total is cleared, so any excess over the threshold is discarded.
                 damageAccumulated = 0;
             }

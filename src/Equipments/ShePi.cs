@@ -1,9 +1,10 @@
 using AttackMessages;
+using Buffs;
 
 namespace Equipments
 {
     /// <summary>
-    /// A one-time permanent addition to the defender's slot 1 effect, applied after the holder's
+    /// A one-time permanent addition to the defender's Poisoning effect, applied after the holder's
     /// first finished attack.
     /// </summary>
     public class ShePi : Equipment
@@ -29,7 +30,7 @@ namespace Equipments
             {
                 // Changes the defender's buff object itself, not an attack copy, so the change
                 // lasts after this attack.
-                attackResultMessage.defenderStatus.buffs[1].effect += 0.02f * counts;
+                attackResultMessage.defenderStatus.buffs[(int)BuffNames.Poisoning].effect += 0.02f * counts;
                 // Prevents stacking across attacks until Reset.
                 isTakingEffect = true;
             }

@@ -5,7 +5,7 @@ using Buffs;
 namespace Equipments
 {
     /// <summary>
-    /// After each of the holder's attacks, triggers the defender's slot 1 turn-start effect once
+    /// After each of the holder's attacks, triggers the defender's Poisoning turn-start effect once
     /// more.
     /// </summary>
     public class SheZhang : Equipment
@@ -23,7 +23,7 @@ namespace Equipments
         {
             // Calls the buff's own turn-start logic, so it follows that buff's rules for TTL use
             // and damage.
-            attackResultMessage.defenderStatus.buffs[1].BuffJudgeWhenTurnBegin(attackResultMessage.defenderStatus);
+            attackResultMessage.defenderStatus.buffs[(int)BuffNames.Poisoning].BuffJudgeWhenTurnBegin(attackResultMessage.defenderStatus);
         }
     }
 }

@@ -1,9 +1,10 @@
 using Actor;
+using Buffs;
 
 namespace Equipments
 {
     /// <summary>
-    /// Grants max HP at battle start and adds slot 6 and slot 3 counts on each turn begin while
+    /// Grants max HP at battle start and adds Fragile and Tired counts on each turn begin while
     /// below half HP.
     /// </summary>
     public class ShengGuangKaiJia : Equipment
@@ -28,8 +29,8 @@ namespace Equipments
             // trigger.
             if(equipmentHolder.nowHP < (int)(equipmentHolder.maxHP * 0.5f))
             {
-                equipmentHolder.buffs[6].AddTTL(1);
-                equipmentHolder.buffs[3].AddTTL(1);
+                equipmentHolder.buffs[(int)BuffNames.Fragile].AddTTL(1);
+                equipmentHolder.buffs[(int)BuffNames.Tired].AddTTL(1);
             }
         }
     }

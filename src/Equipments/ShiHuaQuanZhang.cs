@@ -1,5 +1,6 @@
 using AttackMessages;
 using Actor;
+using Buffs;
 
 namespace Equipments
 {
@@ -27,8 +28,8 @@ namespace Equipments
                 {
                     if (UnityEngine.Random.value < 0.5f)
                     {
-                        // Slot 6 is the status the description calls Fragile.
-                        attackResultMessage.defenderStatus.buffs[6].AddTTL(1);
+                        // Fragile is the status the description calls Fragile.
+                        attackResultMessage.defenderStatus.buffs[(int)BuffNames.Fragile].AddTTL(1);
                     }
                 }
             }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Buffs;
 
 namespace Equipments
 {
@@ -20,7 +21,7 @@ namespace Equipments
         {
             // Runs once per battle; 3 copies lower the effect by 0.3, with nothing stopping it at
             // zero.
-            actorStatus.buffs[3].effect -= 0.1f * this.counts;
+            actorStatus.buffs[(int)BuffNames.Tired].effect -= 0.1f * this.counts;
         }
     }
 }

@@ -1,5 +1,6 @@
 using Actor;
 using AttackMessages;
+using Buffs;
 
 namespace Equipments
 {
@@ -37,7 +38,7 @@ namespace Equipments
                 {
                     if (UnityEngine.Random.value < 0.5f)
                     {
-                        oppositeOne.buffs[1].AddTTL(1);
+                        oppositeOne.buffs[(int)BuffNames.Poisoning].AddTTL(1);
                     }
                 }
 

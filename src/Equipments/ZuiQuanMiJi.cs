@@ -1,10 +1,11 @@
 using Actor;
 using AttackMessages;
+using Buffs;
 
 namespace Equipments
 {
     /// <summary>
-    /// Adds critical chance while the attacker has buff slot 3 active and removes it when that
+    /// Adds critical chance while the attacker has Tired active and removes it when that
     /// ends.
     /// </summary>
     public class ZuiQuanMiJi : Equipment
@@ -33,14 +34,14 @@ namespace Equipments
         /// </summary>
         public override void SkillJudgeWhileReadyToAttack(AttackMessage attackMessage)
         {
-            if(attackMessage.attackerStatus.buffs[3].isHasTTL() && !isTriggered)
+            if(attackMessage.attackerStatus.buffs[(int)BuffNames.Tired].isHasTTL() && !isTriggered)
             {
                 // Example: counts 3 gives +0.21, applied to both the actor and the current attack.
                 attackMessage.attackerStatus.criticalChance += 0.07f * counts;
                 attackMessage.attackStatus.criticalChance += 0.07f * counts;
                 isTriggered = true;
             }
-            else if(!attackMessage.attackerStatus.buffs[3].isHasTTL() && isTriggered)
+            else if(!attackMessage.attackerStatus.buffs[(int)BuffNames.Tired].isHasTTL() && isTriggered)
             {
                 // Removes exactly what was added, provided counts has not changed since.
                 attackMessage.attackerStatus.criticalChance -= 0.07f * counts;
