@@ -20,9 +20,9 @@ namespace Equipments
         public override void SkillJudgeWhileHittedEnemy(AttackMessages.HittedMessage hittedMessage)
         {
             // Both buffs must have time left before any bonus damage is added.
-            bool isDefenderBeingFractured = hittedMessage.defenderStatus.buffs[(int)BuffNames.Tired].isHasTTL();
-            bool isDefenderBeingFatigued = hittedMessage.defenderStatus.buffs[(int)BuffNames.Fragile].isHasTTL();
-            if (isDefenderBeingFatigued && isDefenderBeingFractured)
+            bool isDefenderBeingFatigued = hittedMessage.defenderStatus.buffs[(int)BuffNames.Tired].isHasTTL();
+            bool isDefenderBeingFragile = hittedMessage.defenderStatus.buffs[(int)BuffNames.Fragile].isHasTTL();
+            if (isDefenderBeingFatigued && isDefenderBeingFragile)
             {
                 // Integer math: 2 copies against 1000 max HP add 20, and under 100 max HP one copy
                 // adds 0.
