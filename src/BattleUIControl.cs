@@ -45,7 +45,7 @@ public class BattleUIControl : MonoBehaviour
         broadcast.text = text;
     }
 
-    public string getBoradCastText()
+    public string getBroadCastText()
     {
         return broadcast.text;
     }

@@ -104,7 +104,7 @@ public class BattleTests
         var ui = Scenes.BattleUI;
         var player = Scenes.Battle.playerStatus;
         var enemy = Scenes.Battle.enemyStatus;
-        Assert.NotEqual("", ui.getBoradCastText());
+        Assert.NotEqual("", ui.getBroadCastText());
         Assert.Equal("PlayerHP:" + player.nowHP + "/" + player.maxHP, ui.playerHPText.text);
         Assert.Equal("EnemyHP:" + enemy.nowHP + "/" + enemy.maxHP, ui.enemyHPText.text);
         Assert.Equal((float)enemy.nowHP / enemy.maxHP, ui.enemyHPSlider.value);

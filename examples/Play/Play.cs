@@ -146,13 +146,13 @@ quit                   stop
     {
         Need(Scenes.Battle != null, "nothing happens over time here");
         var said = new StringBuilder();
-        string last = Scenes.BattleUI.getBoradCastText();
+        string last = Scenes.BattleUI.getBroadCastText();
         for (int frame = 0; Scenes.BattleUI != null && !Scenes.BattleUI.failUI.activeSelf && frame < 100000; frame++)
         {
             Engine.Frame(FrameTime);
-            if (Scenes.BattleUI != null && Scenes.BattleUI.getBoradCastText() != last)
+            if (Scenes.BattleUI != null && Scenes.BattleUI.getBroadCastText() != last)
             {
-                last = Scenes.BattleUI.getBoradCastText();
+                last = Scenes.BattleUI.getBroadCastText();
                 said.AppendLine(last);
             }
         }
