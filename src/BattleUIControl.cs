@@ -30,12 +30,12 @@ public class BattleUIControl : MonoBehaviour
     {
         if (isChangePlayerHP)
         {
-            playerHPSlider.value = (float)nowHP / (float)maxHP;
+            playerHPSlider.value = (float)nowHP / maxHP;
             playerHPText.text = "PlayerHP:" + nowHP.ToString() + "/" + maxHP.ToString();
         }
         else
         {
-            enemyHPSlider.value = (float)nowHP / (float)maxHP;
+            enemyHPSlider.value = (float)nowHP / maxHP;
             enemyHPText.text = "EnemyHP:" + nowHP.ToString() + "/" + maxHP.ToString();
         }
     }

@@ -27,16 +27,16 @@ namespace Equipments
         public override void SkillJudgeWhenTurnBegin(Actor.ActorStatus equipmentHolder, Actor.ActorStatus oppositeOne)
         {
             // Float division; with integer division every HP below max would give 0.
-            float EnemyNowHpPercent = (float)oppositeOne.nowHP / (float)oppositeOne.maxHP;
+            float enemyNowHpPercent = (float)oppositeOne.nowHP / oppositeOne.maxHP;
             // isTriggered keeps the bonus from stacking on every turn while the foe stays at or
             // above 90%.
-            if (!isTriggered && EnemyNowHpPercent >= 0.9f)
+            if (!isTriggered && enemyNowHpPercent >= 0.9f)
             {
                 // With 2 copies this adds 90 ATK, and the same amount is taken away below.
                 equipmentHolder.atk+=(45 * counts);
                 isTriggered = true;
             }
-            else if (isTriggered && EnemyNowHpPercent < 0.9f)
+            else if (isTriggered && enemyNowHpPercent < 0.9f)
             {
                 isTriggered = false;
                 equipmentHolder.atk-=(45 * counts);
