@@ -96,8 +96,7 @@ public class BattleManager : MonoBehaviour
         foreach (var buff in attacker.buffs) buff.BuffJudgeWhileHittedEnemy(hittedMessage);
         foreach (var eq in defender.equipments) eq.SkillJudgeWhileBeingHitted(hittedMessage);
         foreach (var buff in defender.buffs) buff.BuffJudgeWhileBeingHitted(hittedMessage);
-        bool isLanded = hittedMessage.isHit && !hittedMessage.isDodge;
-        if (isLanded)
+        if (hittedMessage.isHit && !hittedMessage.isDodge)
         {
             // a hook may have taken the damage below zero; it never heals
             defender.ChangeNowHp(-System.Math.Max(hittedMessage.damage, 0));
